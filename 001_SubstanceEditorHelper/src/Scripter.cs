@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.Rendering;
 
 namespace Substance.EditorHelper
 {
@@ -16,17 +17,16 @@ namespace Substance.EditorHelper
         public static class UnityPipeline
         {
             /// <summary>
-            /// Always returns false, so callers always see neither HDRP nor URP as active and take
-            /// their other path.
+            /// Tell whether the active render pipeline asset is HDRP's or URP's.
             /// </summary>
             public static bool IsHDRP()
             {
-                return false;
+                return GraphicsSettings.renderPipelineAsset?.GetType().Name == "HDRenderPipelineAsset";
             }
 
             public static bool IsURP()
             {
-                return false;
+                return GraphicsSettings.renderPipelineAsset?.GetType().Name == "UniversalRenderPipelineAsset";
             }
             
         }
