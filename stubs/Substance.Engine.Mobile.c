@@ -21,7 +21,6 @@ typedef struct Graph
 } Graph;
 
 static char *dataPath;
-static void *callbacks[4];
 static void (*createGraph)(void *substanceObject, void *graphHandle, unsigned graphIndex);
 static Entry *assets;
 static Graph *graphs;
@@ -100,10 +99,6 @@ void cppInitSubstance(const char *applicationDataPath, int pTextureClampExposant
 
 void cppSetCallbacks(void *log, void *texture, void *numerical, void *graphInitialized)
 {
-	callbacks[0] = log;
-	callbacks[1] = texture;
-	callbacks[2] = numerical;
-	callbacks[3] = graphInitialized;
 }
 
 void cppSetCreateSubstanceGraphCallbackEditorPtr(void *fp)

@@ -10,7 +10,11 @@ namespace Substance.Platform
 
 		public static BuildTarget GetBuildTarget()
 		{
+#if	UNITY_IOS
+			return BuildTarget.IOS;
+#else
 			return BuildTarget.Android;
+#endif
 		}
 
 		public static string GetBuildTargetString()
