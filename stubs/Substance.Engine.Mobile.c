@@ -20,7 +20,6 @@ typedef struct Graph
 	struct Graph *next;
 } Graph;
 
-static char *dataPath;
 static void (*createGraph)(void *substanceObject, void *graphHandle, unsigned graphIndex);
 static Entry *assets;
 static Graph *graphs;
@@ -94,7 +93,6 @@ void cppFreeMemory(void *pointer)
 
 void cppInitSubstance(const char *applicationDataPath, int pTextureClampExposant)
 {
-	dataPath = Copy(applicationDataPath);
 }
 
 void cppSetCallbacks(void *log, void *texture, void *numerical, void *graphInitialized)
